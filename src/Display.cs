@@ -179,7 +179,9 @@ namespace Schedule_Shutdown_2
         private void ClosePanel(Panel panel)
         {
             int goStep = 15;
-            while (panel.Height > 0)
+            // The last partial step is left to the reset below: Mono cannot keep a child window at
+            // height 0, so a loop that waits for 0 never ends there.
+            while (panel.Height > goStep)
             {
                 MainPanel.Height += goStep;
                 panel.Top += goStep;
