@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -41,9 +42,10 @@ namespace Schedule_Shutdown_2.Tests
             return (T)typeof(Display).GetField(name, Members).GetValue(Form);
         }
 
-        public object Call(string name, params object[] args)
+        /// <summary>A date as the calendar shows it.</summary>
+        public static string Text(DateTime date)
         {
-            return typeof(Display).GetMethod(name, Members).Invoke(Form, args);
+            return date.ToString("HH:mm dd/MM/yyyy", new CultureInfo("en-US"));
         }
 
         public void Click(string button)
@@ -138,10 +140,22 @@ namespace Schedule_Shutdown_2.Tests
             }
         }
 
+        /// <summary>The title of the balloon that Mono shows for the tray icon, or null.</summary>
+        public static string BalloonTitle
+        {
+            get
+            {
+                Form balloon = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == "BalloonWindow");
+                return balloon == null ? null : (string)balloon.GetType().GetProperty("Title", Members).GetValue(balloon);
+            }
+        }
+
         public static void Reset()
         {
             if (Directory.Exists(SaveDir)) Directory.Delete(SaveDir, true);
             File.Delete(StubsLog);
+            using (RegistryKey rk = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run", true))
+                rk.DeleteValue("ScheduleShutdown2", false);
             Settings.FirstLoad = false;
             Settings.NotifyTime = 0;
         }

@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -15,11 +14,6 @@ namespace Schedule_Shutdown_2.Tests
     public class JobTests
     {
         static readonly DateTime Later = DateTime.Now.AddDays(3);
-
-        static string Text(DateTime date)
-        {
-            return date.ToString("HH:mm dd/MM/yyyy", new CultureInfo("en-US"));
-        }
 
         public JobTests()
         {
@@ -49,7 +43,7 @@ namespace Schedule_Shutdown_2.Tests
                 Assert.True(app.Get<Panel>("NewTaskPanel").Visible);
                 app.NewTask("Restart", Later, 2, "Days");
                 app.NewTask("Logout", Later, 0, "Minutes");
-                Assert.Equal(new[] { "Restart|" + Text(Later) + "|2 Days", "Logout|" + Text(Later) + "|Once" }, app.Rows);
+                Assert.Equal(new[] { "Restart|" + Harness.Text(Later) + "|2 Days", "Logout|" + Harness.Text(Later) + "|Once" }, app.Rows);
                 Assert.Equal(new[] { 1, 2 }, app.Calendar.Items.Cast<ListViewItem>().Select(i => i.ImageIndex));
                 app.Click("New_Close");
                 Assert.False(app.Get<Panel>("NewTaskPanel").Visible);
@@ -71,7 +65,7 @@ namespace Schedule_Shutdown_2.Tests
                 Assert.True(Harness.Answer(DialogResult.No, () => app.Click("Remove")));
                 Assert.Equal(2, app.Rows.Length);
                 Assert.True(Harness.Answer(DialogResult.Yes, () => app.Click("Remove")));
-                Assert.Equal(new[] { "Shutdown|" + Text(Later) + "|Once" }, app.Rows);
+                Assert.Equal(new[] { "Shutdown|" + Harness.Text(Later) + "|Once" }, app.Rows);
             }
         }
 
