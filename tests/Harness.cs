@@ -18,6 +18,7 @@ namespace Schedule_Shutdown_2.Tests
         public static readonly string SaveDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Schedule Shutdown 2");
         public static readonly string CalendarFile = Path.Combine(SaveDir, "Calendar.sch2");
         public static readonly string StubsLog = Path.Combine(Path.GetTempPath(), "stubs-" + Guid.NewGuid() + ".log");
+        const string RunKeyPath = @"Software\Microsoft\Windows\CurrentVersion\Run";
         public readonly Display Form = new Display();
         public bool Asked;
 
@@ -135,7 +136,7 @@ namespace Schedule_Shutdown_2.Tests
         {
             get
             {
-                using (RegistryKey rk = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run"))
+                using (RegistryKey rk = Registry.CurrentUser.OpenSubKey(RunKeyPath))
                     return rk.GetValue("ScheduleShutdown2");
             }
         }
@@ -154,7 +155,7 @@ namespace Schedule_Shutdown_2.Tests
         {
             if (Directory.Exists(SaveDir)) Directory.Delete(SaveDir, true);
             File.Delete(StubsLog);
-            using (RegistryKey rk = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run", true))
+            using (RegistryKey rk = Registry.CurrentUser.OpenSubKey(RunKeyPath, true))
                 rk.DeleteValue("ScheduleShutdown2", false);
             Settings.FirstLoad = false;
             Settings.NotifyTime = 0;
