@@ -427,6 +427,8 @@ namespace Schedule_Shutdown_2
                 {
                     MainCalendar.SelectedItems[0].Remove();
                 }
+                // A removed warned task no longer holds back the warnings of the others.
+                if (trayIcon.Tag is ListViewItem && ((ListViewItem)trayIcon.Tag).ListView == null) { NotifyVisible = false; }
             }
         }
 
@@ -672,12 +674,14 @@ namespace Schedule_Shutdown_2
 
         private void trayIcon_BalloonTipClicked(object sender, EventArgs e)
         {
-            // A Tag of -1 means no warning is pending, so there is nothing to cancel.
-            if ((int)trayIcon.Tag == -1) { return; }
+            // A Tag that holds no row means no warning is pending, and a row that has left the list
+            // was removed or already run, so there is nothing to cancel.
+            ListViewItem warnedTask = trayIcon.Tag as ListViewItem;
+            if (warnedTask == null || warnedTask.ListView == null) { return; }
             // shutdown.exe -a aborts a pending system shutdown or restart.
             Process.Start("shutdown.exe", "-a");
-            DateEntry taskEntry = new DateEntry(MainCalendar.Items[(int)trayIcon.Tag]);
-            MainCalendar.Items[(int)trayIcon.Tag].Remove();
+            DateEntry taskEntry = new DateEntry(warnedTask);
+            warnedTask.Remove();
             // Cancelling skips only this run. A repeating task is put back with its next date.
             if (taskEntry.Cycle > 0) { AddTask(NextCycle(taskEntry)); }
             trayIcon.ShowBalloonTip(5000, "Operation Aborted", "You have aborted the operation", ToolTipIcon.Info);
@@ -768,8 +772,8 @@ namespace Schedule_Shutdown_2
                         if (!trayIcon.Visible)
                             WindowState = FormWindowState.Minimized;
                         // The balloon click handler reads this Tag to find which list row to
-                        // cancel. It relies on the row index staying the same until then.
-                        trayIcon.Tag = Task.Index;
+                        // cancel. It holds the row itself, as removing rows moves the indexes.
+                        trayIcon.Tag = Task;
                         Application.DoEvents();
                         trayIcon.ShowBalloonTip(mySettings.NotifyTime, taskEntry.TaskType.ToString(), "A " + taskEntry.TaskType.ToString() + " operation will be performed in " + mySettings.NotifyTime + " seconds. Click on this ballon to disable the operation", ToolTipIcon.Info);
                         if (mySettings.NotifySound)

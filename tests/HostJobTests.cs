@@ -101,21 +101,38 @@ namespace Schedule_Shutdown_2.Tests
             {
                 DateTime now = DateTime.Now;
                 NotifyIcon tray = app.Get<NotifyIcon>("trayIcon");
+                app.NewTask("Logout", now.AddDays(1), 0, "Minutes");
                 app.NewTask("Shutdown", now.AddMinutes(2), 0, "Minutes");
-                app.NewTask("Restart", now.AddMinutes(3), 1, "Days");
+                app.NewTask("Logout", now.AddMinutes(3), 0, "Minutes");
+                app.NewTask("Restart", now.AddMinutes(4), 1, "Days");
 
-                Assert.True(Harness.Until(() => tray.Tag.Equals(0) && !Harness.OnScreen(app.Form)));
+                Assert.True(Harness.Until(() => Harness.BalloonTitle == "Shutdown" && !Harness.OnScreen(app.Form)));
                 Assert.True(tray.Visible);
-                Assert.Equal("Shutdown", Harness.BalloonTitle);
+                // A row above the warned one is removed while the balloon waits.
+                RemoveRow(app, 0);
                 Harness.Raise(tray, "OnBalloonTipClicked", EventArgs.Empty);
                 Assert.True(Harness.Until(() => Harness.Logged.Contains("shutdown.exe -a")));
                 Assert.Equal("Operation Aborted", Harness.BalloonTitle);
-                Assert.Equal(new[] { "Restart|" + Harness.Text(now.AddMinutes(3)) + "|1 Days" }, app.Rows);
+                string restart = "Restart|" + Harness.Text(now.AddMinutes(4)) + "|1 Days";
+                Assert.Equal(new[] { "Logout|" + Harness.Text(now.AddMinutes(3)) + "|Once", restart }, app.Rows);
 
-                Assert.True(Harness.Until(() => tray.Tag.Equals(0)));
+                // The warned row itself is removed: the next task is warned all the same.
+                Assert.True(Harness.Until(() => Harness.BalloonTitle == "Logout"));
+                RemoveRow(app, 0);
+                Assert.True(Harness.Until(() => Harness.BalloonTitle == "Restart"));
+                Assert.Equal(new[] { restart }, app.Rows);
                 Harness.Raise(tray, "OnBalloonTipClicked", EventArgs.Empty);
-                Assert.Equal(new[] { "Restart|" + Harness.Text(now.AddMinutes(3).AddDays(1)) + "|1 Days" }, app.Rows);
+                Assert.Equal(new[] { "Restart|" + Harness.Text(now.AddMinutes(4).AddDays(1)) + "|1 Days" }, app.Rows);
             }
+        }
+
+        /// <summary>Opens the window from the tray and removes one row with Remove Tasks.</summary>
+        static void RemoveRow(Harness app, int index)
+        {
+            app.Get<ToolStripMenuItem>("openCalendarToolStripMenuItem").PerformClick();
+            Assert.True(Harness.Until(() => Harness.OnScreen(app.Form)));
+            app.Calendar.Items[index].Selected = true;
+            Assert.True(Harness.Answer(DialogResult.Yes, () => Harness.Raise(app.Get<Button>("Remove"), "OnClick", EventArgs.Empty)));
         }
 
         [Fact]
