@@ -428,7 +428,7 @@ namespace Schedule_Shutdown_2
                     MainCalendar.SelectedItems[0].Remove();
                 }
                 // A removed warned task no longer holds back the warnings of the others.
-                if (trayIcon.Tag is ListViewItem && ((ListViewItem)trayIcon.Tag).ListView == null) { NotifyVisible = false; }
+                if (trayIcon.Tag is ListViewItem warnedTask && warnedTask.ListView == null) { NotifyVisible = false; }
             }
         }
 
